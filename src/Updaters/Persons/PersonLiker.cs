@@ -1,0 +1,21 @@
+namespace Common.Updaters.Persons
+{
+    using System;
+    using Likers;
+
+    public class PersonLiker : IEntityLiker
+    {
+        /// <summary>
+        /// Both operations throw NotSupportedException.
+        /// </summary>
+        public void Dislike(string identifier, string entityId)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void Like(string identifier, string entityId)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
