@@ -1,4 +1,5 @@
 using Unity;
+using Unity.Resolution;
 
 namespace Common.Updaters.Notes
 {

@@ -2,6 +2,7 @@ namespace Common.Updaters.Users
 {
     using System;
     using Unity;
+    using Unity.Resolution;
     using Containers;
     using Email.Service;
     using Evrifen.Service.Utilities;

@@ -1,0 +1,7 @@
+namespace Evrifen.Teamcity.Loggers
+{
+    public interface IProviderLogger
+    {
+        void Info(string message);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Providers.Users
+{
+    using SharedObject.Conversations;
+
+    public interface IUserProvider
+    {
+        UserConversations GetUserByIdentifier(string identifier);
+    }
+}

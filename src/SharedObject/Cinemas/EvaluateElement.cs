@@ -1,0 +1,9 @@
+namespace Common.SharedObject.Cinemas
+{
+    using System.Collections.Generic;
+
+    public class EvaluateElement
+    {
+        public List<EvaluateItem> Items { get; set; }
+    }
+}

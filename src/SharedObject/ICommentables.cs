@@ -1,0 +1,9 @@
+namespace Common.SharedObject
+{
+    using System.Collections.Generic;
+
+    public interface ICommentables
+    {
+        List<LocalComment> Comments { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.SharedObject
+{
+    using System.Collections.Generic;
+
+    public interface ILikeables
+    {
+        List<Like> Likes { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Updaters.Notes
+{
+    using SharedObject;
+
+    public interface IElementLikeBuilder
+    {
+        void BuildLike(ILikeables element, string liker, bool toLike);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Updaters.Notes
+{
+    using SharedObject;
+
+    public interface ILikeFactory
+    {
+        Like Create(string liker);
+    }
+}

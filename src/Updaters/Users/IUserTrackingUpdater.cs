@@ -1,0 +1,9 @@
+namespace Common.Updaters.Users
+{
+    using Datas.CollectionFactories.Users;
+
+    public interface IUserTrackingUpdater
+    {
+        void Update(UserTracking user);
+    }
+}
