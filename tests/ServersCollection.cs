@@ -1,0 +1,9 @@
+namespace Common.Tests
+{
+    using Xunit;
+
+    [CollectionDefinition("servers")]
+    public class ServersCollection : ICollectionFixture<ServersFixture>
+    {
+    }
+}
