@@ -42,7 +42,7 @@ namespace Common.Tests
             Assert.Empty(users.GetUser("ana").Subscribtions.Users.Subscriptions);
             Assert.Empty(users.GetUser("bob").Subscribtions.Users.Subscribers);
 
-            Assert.Throws<NotFoundException>(() => manager.Subscribe("ana", "nobody"));
+            Assert.Contains("nobody", Assert.Throws<NotFoundException>(() => manager.Subscribe("ana", "nobody")).Message);
             Assert.Empty(users.GetUser("ana").Subscribtions.Users.Subscriptions);
             Assert.Null(users.GetUser("nobody"));
         }

@@ -52,7 +52,7 @@ namespace Common.Updaters.Users
 
             if (subscriptionUser == null)
             {
-                throw new NotFoundException($"subscriber with id {subscriber}");
+                throw new NotFoundException($"subscription with id {subscription}");
             }
 
             // Handlers are resolved per call, and the overrides bind to the constructor parameters
@@ -98,7 +98,7 @@ namespace Common.Updaters.Users
 
             if (subscriptionUser == null)
             {
-                throw new NotFoundException($"subscriber with id {subscriber}");
+                throw new NotFoundException($"subscription with id {subscription}");
             }
 
             UnityContainerCommon.GetContainer().Resolve<ISubscriptionHandler>(
