@@ -2,6 +2,8 @@ namespace Common.Tests
 {
     using System;
     using System.Linq;
+    using System.Threading;
+    using System.Threading.Tasks;
     using Datas;
     using MongoDB.Driver;
     using Repository;
@@ -57,6 +59,19 @@ namespace Common.Tests
             Assert.Equal(new[] { "p3", "p1" }, persons.Select(a => a.Link));
         }
 
+        [Fact]
+        public async Task CacheUpdateIsRefusedWhileAnotherRuns()
+        {
+            var cache = new BlockingCache();
+            var first = Task.Run(() => cache.Update());
+            Assert.True(cache.Entered.Wait(TimeSpan.FromSeconds(10)));
+
+            Assert.Equal("_isBusy", cache.Update());
+            cache.Release.Set();
+            Assert.Equal("updated", await first);
+            Assert.Equal("updated", cache.Update());
+        }
+
         private static Cinema Cinema(string name, int releasedInMonths, int seances)
         {
             return new Cinema
@@ -66,6 +81,29 @@ namespace Common.Tests
                 SeanceNumber = seances,
                 Movie = new Movie { Name = name }
             };
+        }
+
+        /// <summary>
+        /// Cache whose first update waits for Release, so that a second one overlaps it.
+        /// </summary>
+        private sealed class BlockingCache : EntitiesCache<Cinema>
+        {
+            private int _calls;
+
+            public ManualResetEventSlim Entered { get; } = new ManualResetEventSlim();
+
+            public ManualResetEventSlim Release { get; } = new ManualResetEventSlim();
+
+            protected override string LocalUpdate()
+            {
+                if (Interlocked.Increment(ref _calls) == 1)
+                {
+                    Entered.Set();
+                    Release.Wait(TimeSpan.FromSeconds(10));
+                }
+
+                return "updated";
+            }
         }
     }
 }

@@ -36,6 +36,7 @@ namespace Common.Repository
             // film released four months ago is kept; one released seven months ago is not.
             var minDate = DateTime.Now.AddMonths(-6);
             var maxDate = DateTime.Now.AddMonths(3);
+            Message = null;
 
             // Only the 200 entries in the window with the most seances are refreshed. Cached
             // entries outside that set are kept, not evicted.

@@ -2,6 +2,7 @@ namespace Common.Repository
 {
     using System.Collections.Generic;
     using System.Linq;
+    using System.Threading;
     using Datas;
     using Evrifen.Teamcity.Loggers;
     using SharedObject.Cinemas;
@@ -25,15 +26,20 @@ namespace Common.Repository
         /// </summary>
         public string Update()
         {
-            if (_isBusy)
+            if (Interlocked.Exchange(ref _isBusy, true))
             {
                 return "_isBusy";
             }
 
-            _isBusy = true;
-            Logger.Info("Updating cache...");
-            _isBusy = false;
-            return LocalUpdate();
+            try
+            {
+                Logger.Info("Updating cache...");
+                return LocalUpdate();
+            }
+            finally
+            {
+                Volatile.Write(ref _isBusy, false);
+            }
         }
 
         /// <summary>
